@@ -11,13 +11,16 @@ public class Program
     /// 50 frames a second.
     /// </summary>
     public const float FrameTime = 0.02f;
+    public static readonly string[] Colours = { "pink", "orang", "green", "blue" };
+    public static readonly string[] Layers = { "buspink", "busorng", "busgreen", "busblue" };
 
     public static void Main()
     {
         Load("Splash");
         BuildSplash();
+        Engine.Frame(FrameTime);
         float start = Time.time;
-        while (SceneManager.lastLoadedScene == "Splash")
+        while (SceneManager.lastLoadedScene == "Splash" && Time.time - start < 10)
             Engine.Frame(FrameTime);
         Say("Splash: " + SceneManager.lastLoadedScene + " asked for after " + (Time.time - start).ToString("0.00") + " s");
 
@@ -196,9 +199,6 @@ public class Program
         }
         Make("nxt", 8, -2.47f).AddComponent<ScaleBtnEffect>();
     }
-
-    public static readonly string[] Colours = { "pink", "orang", "green", "blue" };
-    public static readonly string[] Layers = { "buspink", "busorng", "busgreen", "busblue" };
 
     /// <summary>
     /// Chooses a colour (1 to 4), then sprays the bus until that layer is full.
