@@ -5,8 +5,8 @@ public class LoopRotate : MonoBehaviour
 
     void Start() {
         gameObject.transform.Rotate(new Vector3(0, 0, 0));
-        // Spins toward z -1080 (three full turns) at speed 45 and repeats each loop.
-        iTween.RotateTo(gameObject, iTween.Hash("z", -1080, "loopType", iTween.LoopType.loop, "speed",45, "easeType", iTween.EaseType.linear));
+        // Spins three full turns (z -1080) at speed 45 and repeats each loop.
+        iTween.RotateBy(gameObject, iTween.Hash("z", -3, "loopType", iTween.LoopType.loop, "speed",45, "easeType", iTween.EaseType.linear));
 
     }
 

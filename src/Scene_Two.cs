@@ -84,7 +84,7 @@ public class Scene_Two : MonoBehaviour
                     GameObject.Find("minihls").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, GameObject.Find("minihls").GetComponent<tk2dSprite>().color.a - 0.01f);
                 }
 
-                else
+                else if (GameObject.Find("indicatorbghl3").GetComponent<tk2dSprite>().color.a > 0)
                 {
                     // The sound is turned on and then off again in the same frame, so it ends up
                     // off.
@@ -107,7 +107,7 @@ public class Scene_Two : MonoBehaviour
                 {
                     GameObject.Find("steerpos").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, GameObject.Find("steerpos").GetComponent<tk2dSprite>().color.a + 0.1f);
                 }
-                else
+                else if (GameObject.Find("indicatorsteer").GetComponent<tk2dSprite>().color.a > 0)
                 {
                     GameObject.Find("indicatorsteer").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                     GameObject.Find("indicatorseat").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
@@ -126,7 +126,7 @@ public class Scene_Two : MonoBehaviour
                 {
                     GameObject.Find("dent").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                 }
-                else
+                else if (GameObject.Find("indicatorseat").GetComponent<tk2dSprite>().color.a > 0)
                 {
                     GameObject.Find("indicatorseat").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
                     GameObject.Find("indicatorlght").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);

@@ -72,6 +72,31 @@ public class SceneTests
     }
 
     [Fact]
+    public void Repair_ADoneToolLeftOnItsTargetNeitherHoldsBackNorUndoesTheNextStep()
+    {
+        Program.Load("Scene2");
+        Program.BuildRepair();
+        Program.Wait(1.5f);
+        Program.Use("Greendril", "bghl2", () => GameObject.Find("Greendril") == null);
+        Program.Wait(1.5f);
+        Program.Use("pupel_gun", "bghl1", () => GameObject.Find("pupel_gun") == null);
+        int frames = 0;
+        Program.Use("pupel_gun2", "minihls", () => Program.Alpha("indicatorsteer") == 1 && ++frames > 75);
+        Assert.Equal(-4.1f, GameObject.Find("steer").transform.position.x, 3);
+        frames = 0;
+        Program.Use("steer", "steerpos", () => Program.Alpha("indicatorseat") == 1 && ++frames > 75);
+        Assert.Equal(-3.82f, GameObject.Find("seat").transform.position.x, 3);
+        GameObject.Find("steer").transform.position = GameObject.Find("steerpos").transform.position;
+        frames = 0;
+        Program.Use("seat", "dent", () => Program.Alpha("indicatorlght") == 1 && ++frames > 75);
+        Assert.Equal(-3.91f, GameObject.Find("headlight").transform.position.x, 3);
+        GameObject.Find("seat").transform.position = GameObject.Find("dent").transform.position;
+        Program.Use("headlight", "headlightpos", () => GameObject.Find("headlight") == null);
+        Engine.Frame(Program.FrameTime);
+        Assert.Equal((0f, 0f, 1f), (Program.Alpha("indicatorseat"), Program.Alpha("indicatorlght"), Program.Alpha("indicatorlghtmini")));
+    }
+
+    [Fact]
     public void Paint_EndsInScene4WithBusItemsKeptAnimatedAndTheChosenLayerFull()
     {
         Program.Load("Scene3");
