@@ -6,12 +6,12 @@ public class MoveTo : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Moves gameobjectname to X,Y after delaytime, then calls oncompltefunction on obj; z keeps
-	/// its value.
+	/// Moves target to X,Y after delaytime, then calls oncompletefunction on oncompletetarget; z
+	/// keeps its value.
 	/// </summary>
-	public void Moveto(GameObject gameobjectname,float X,float Y,float time,float delaytime,iTween.EaseType easingEffect,string oncompltefunction,GameObject obj)
+	public void Moveto(GameObject target,float X,float Y,float time,float delaytime,iTween.EaseType easingEffect,string oncompletefunction,GameObject oncompletetarget)
 	{
-		iTween.MoveTo	(gameobjectname, iTween.Hash("x",X,"y", Y, "time", time, "delay", delaytime, "easetype",easingEffect,"oncomplete", oncompltefunction, "oncompletetarget", obj));
+		iTween.MoveTo	(target, iTween.Hash("x",X,"y", Y, "time", time, "delay", delaytime, "easetype",easingEffect,"oncomplete", oncompletefunction, "oncompletetarget", oncompletetarget));
 	}
 	// Update is called once per frame
 	void Update () {
