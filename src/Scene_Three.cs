@@ -154,9 +154,9 @@ public class Scene_Three : MonoBehaviour
   /// <summary>
   /// Colour button handler: 1 pink, 2 orange, 3 green, 4 blue. Any other value does nothing.
   /// </summary>
-  void colbtns(int clortype)
+  void colbtns(int colortype)
     {
-        if(clortype==1)
+        if(colortype==1)
         {
             iTween.MoveTo(GameObject.Find("Spray"), iTween.Hash("x", 4.700829f, "y", -0.84f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", gameObject));                  
             GameObject.Find("Spray").GetComponent<jellyeffect>().enabled = true;
@@ -168,7 +168,7 @@ public class Scene_Three : MonoBehaviour
             GameObject.Find("blue").GetComponent<BoxCollider>().enabled = false;
         }
        
-        if (clortype == 2) {
+        if (colortype == 2) {
             iTween.MoveTo(GameObject.Find("Spray"), iTween.Hash("x", 4.700829f, "y", -0.84f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", gameObject));
             GameObject.Find("Spray").GetComponent<jellyeffect>().enabled = true;
             GameObject.Find("orang").GetComponent<BoxCollider>().enabled = true;
@@ -177,7 +177,7 @@ public class Scene_Three : MonoBehaviour
             GameObject.Find("blue").GetComponent<BoxCollider>().enabled = false;
            
         }
-        if (clortype == 3) {
+        if (colortype == 3) {
             iTween.MoveTo(GameObject.Find("Spray"), iTween.Hash("x", 4.700829f, "y", -0.84f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", gameObject));
             GameObject.Find("Spray").GetComponent<jellyeffect>().enabled = true;
             GameObject.Find("pink").GetComponent<BoxCollider>().enabled = false;
@@ -186,7 +186,7 @@ public class Scene_Three : MonoBehaviour
             GameObject.Find("blue").GetComponent<BoxCollider>().enabled = false;
             
         }
-        if (clortype == 4) {
+        if (colortype == 4) {
             iTween.MoveTo(GameObject.Find("Spray"), iTween.Hash("x", 4.700829f, "y", -0.84f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", gameObject));
             GameObject.Find("Spray").GetComponent<jellyeffect>().enabled = true;
             GameObject.Find("pink").GetComponent<BoxCollider>().enabled = false;
