@@ -107,7 +107,7 @@ public class SceriptScen_one : MonoBehaviour {
                     Destroy(GameObject.Find("shower (1)"));
                     iTween.MoveTo(GameObject.Find("shower_22"), iTween.Hash("x", -5.59f, "y", -4.47f,
                  "time", 1f, "Delay", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", gameObject));
-                    GameObject.Find("shower_2").GetComponent<BoxCollider>().enabled = true;//shower_2
+                    GameObject.Find("shower_2").GetComponent<BoxCollider>().enabled = true;
                 }
 
             }
@@ -150,12 +150,12 @@ public class SceriptScen_one : MonoBehaviour {
                     GameObject.Find("pani2Particle").GetComponent<ParticleSystem>().Stop();
                     GameObject.Find("shower_2").GetComponent<BoxCollider>().enabled = false;
                     GameObject.Find("shower_22").GetComponent<BoxCollider>().enabled = false;
-                    GameObject.Find("Cloth").GetComponent<BoxCollider>().enabled = true;//Cloth
+                    GameObject.Find("Cloth").GetComponent<BoxCollider>().enabled = true;
                     GameObject.Find("Cloth").GetComponent<jellyeffect>().enabled = true;
                 }
             }
         }
-        else if (coll.gameObject.name == "Cloth")//Cloth
+        else if (coll.gameObject.name == "Cloth")
         {
             print("Colthssss");
             // Wringing drains the drops by 0.01 per step, so going from 1 to 0 takes about 100
